@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Pelsalix.SkillDefs
+{
+    /// <summary>
+    /// Used by <see cref="HasComponentSkillDef{T}"/> to pass a <see cref="T"/> <see cref="Component"/>
+    /// to the skill <see cref="EntityStates.EntityState"/>.
+    /// </summary>
+    public interface IHasSkillDefComponent<T>
+    {
+        /// <summary>
+        /// Assigned once per state instance, before the state is returned to the state machine.
+        /// </summary>
+        T componentFromSkillDef { get; set; }
+    }
+}

@@ -7,7 +7,7 @@ using UnityEngine;
 namespace Pelsalix.SkillDefs
 {
     /// <summary>
-    /// A custom skill def that is used to pass a <see cref="T"/> <see cref="Component"/> to the skill <see cref="EntityState"/>,
+    /// A custom skill def that is used to pass a <typeparamref name="T"/> <see cref="Component"/> to the skill <see cref="EntityState"/>,
     /// by implementing the <see cref="IHasSkillDefComponent{T}"/> interface in the skill state instantiated by this skill def.
     /// </summary>
     public abstract class HasComponentSkillDef<T> : SkillDef where T : MonoBehaviour

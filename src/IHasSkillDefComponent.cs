@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Pelsalix.SkillDefs
 {
     /// <summary>
-    /// Used by <see cref="HasComponentSkillDef{T}"/> to pass a <see cref="T"/> <see cref="Component"/>
+    /// Used by <see cref="HasComponentSkillDef{T}"/> to pass a <typeparamref name="T"/> <see cref="Component"/>
     /// to the skill <see cref="EntityStates.EntityState"/>.
     /// </summary>
     public interface IHasSkillDefComponent<T>
